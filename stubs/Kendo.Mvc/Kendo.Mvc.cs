@@ -38,10 +38,10 @@ namespace Kendo.Mvc.Extensions
                 Func<object, object> key = row => row.GetType().GetProperty(parts[0]).GetValue(row);
                 rows = parts[1] == "desc" ? rows.OrderByDescending(key) : rows.OrderBy(key);
             }
-            var result = new DataSourceResult { Total = rows.Count() };
+            var all = rows.ToList();
+            var result = new DataSourceResult { Total = all.Count, Data = all };
             if (request.PageSize > 0)
-                rows = rows.Skip((request.Page - 1) * request.PageSize).Take(request.PageSize);
-            result.Data = rows.ToList();
+                result.Data = all.Skip((request.Page - 1) * request.PageSize).Take(request.PageSize).ToList();
             if (modelState is { IsValid: false })
                 result.Errors = modelState.Where(field => field.Value.Errors.Count > 0).ToDictionary(
                     field => field.Key, field => new { errors = field.Value.Errors.Select(error => error.ErrorMessage) });

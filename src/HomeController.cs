@@ -45,36 +45,36 @@ namespace TelerikAspNetCoreApp3.Controllers
 
         public IActionResult Get_Employees([DataSourceRequest]DataSourceRequest request)
         {
-            IEnumerable<ErpProductModel> employees = GetEmployees();
+            IEnumerable<ErpProductModel> products = GetProducts();
             
-            return Json(employees.ToDataSourceResult(request));
+            return Json(products.ToDataSourceResult(request));
         }
 
         [AcceptVerbs("Post")]
-        public IActionResult Update_Employees([DataSourceRequest] DataSourceRequest request, ErpProductModel employee)
+        public IActionResult Update_Employees([DataSourceRequest] DataSourceRequest request, ErpProductModel product)
         {
             // The posted record is echoed back unchanged; passing ModelState lets binding or
             // validation errors reach the grid.
-            return Json(new[] { employee }.ToDataSourceResult(request, ModelState));
+            return Json(new[] { product }.ToDataSourceResult(request, ModelState));
         }
         [AcceptVerbs("Post")]
-        public IActionResult Create_Employee([DataSourceRequest] DataSourceRequest request, ErpProductModel employee)
+        public IActionResult Create_Employee([DataSourceRequest] DataSourceRequest request, ErpProductModel product)
         {
             // Nothing is stored, so the new record's ProductId stays whatever the client sent,
             // often zero.
-            return Json(new[] { employee }.ToDataSourceResult(request, ModelState));
+            return Json(new[] { product }.ToDataSourceResult(request, ModelState));
         }
 
         [AcceptVerbs("Post")]
-        public IActionResult Delete_Employee([DataSourceRequest] DataSourceRequest request, ErpProductModel employee)
+        public IActionResult Delete_Employee([DataSourceRequest] DataSourceRequest request, ErpProductModel product)
         {
             // Deletion is not applied; the next read still returns all ten products.
-            return Json(new[] { employee }.ToDataSourceResult(request, ModelState));
+            return Json(new[] { product }.ToDataSourceResult(request, ModelState));
         }
 
         // Helper methods
 
-        private static IEnumerable<ErpProductModel> GetEmployees()
+        private static IEnumerable<ErpProductModel> GetProducts()
         {
             // Values are rebuilt on every call from 1 to 10, so reads are stable; for i = 3,
             // MinStock and ShelfLife are 60.
